@@ -1,3 +1,4 @@
+using Example;
 using NUnit.Framework;
 using ServicesAndManagers;
 using UnityEngine;
@@ -7,20 +8,27 @@ namespace Tests
     /// <summary>
     /// The internet connection check, pinging this machine only.
     /// </summary>
-    public class ConnectionTests
+    public class ConnectionTests : SceneTest
     {
         [TestCase("localhost", true)]
         [TestCase("nonexistent.invalid", false)]
         public void CheckOnWakeGivesWhetherTheAddressAnswers(string address, bool connected)
         {
-            var gameObject = new GameObject();
-            gameObject.SetActive(false);
-            Player.SetField(gameObject.AddComponent<InternetConnectionService>(), "addressToPing", address);
-            gameObject.SetActive(true);
+            Scene = new Scene(address);
 
             Assert.That(InternetConnectionService.IsConnectedToInternet, Is.EqualTo(connected));
-            Object.Destroy(gameObject);
+        }
+
+        [Test]
+        public void DuplicateRemovesItsOwnGameObject()
+        {
+            Scene = new Scene("localhost");
+            var duplicate = Scene.Root();
+            duplicate.AddComponent<InternetConnectionService>();
             Player.RunFrame();
+
+            Assert.That(duplicate == null);
+            Assert.That(Object.FindObjectsOfType<InternetConnectionService>(), Has.Length.EqualTo(1));
         }
     }
 }
