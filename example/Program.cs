@@ -1,7 +1,6 @@
 using System;
 using ServicesAndManagers;
 using UI.Settings;
-using UnityEngine;
 using Object = UnityEngine.Object;
 
 namespace Example
@@ -15,30 +14,22 @@ namespace Example
         public static void Main(string[] args)
         {
             var scene = new Scene(args.Length > 0 ? args[0] : "localhost");
-            RunFrames();
+            Scene.RunFrames();
             Console.WriteLine($"IsConnectedToInternet: {InternetConnectionService.IsConnectedToInternet}");
             PrintRows(scene);
 
             Console.WriteLine("Clicking the first row's toggle");
             scene.Toggle(0).OnClick();
-            RunFrames();
+            Scene.RunFrames();
             var first = Enum.GetValues<RaceHubSettingsBool>()[0];
             Console.WriteLine($"Stored {first}: {SettingsManager.GetBoolSetting(first)}");
             PrintRows(scene);
 
             Console.WriteLine("Adding a second GeneralSettingsHandler");
             scene.AddSettingsHandler(scene.Root().transform);
-            RunFrames();
+            Scene.RunFrames();
             Console.WriteLine($"GeneralSettingsHandlers left: {Object.FindObjectsOfType<GeneralSettingsHandler>().Length}");
             Console.WriteLine($"Instance is the first: {GeneralSettingsHandler.Instance == scene.SettingsHandler}");
-        }
-
-        private static void RunFrames()
-        {
-            for (var frame = 0; frame < 3; frame++)
-            {
-                Player.RunFrame();
-            }
         }
 
         private static void PrintRows(Scene scene)

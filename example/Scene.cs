@@ -100,6 +100,15 @@ namespace Example
         }
 
         /// <summary>
+        /// Runs frames enough for new objects to start and pending changes to show.
+        /// </summary>
+        public static void RunFrames()
+        {
+            Player.RunFrame();
+            Player.RunFrame();
+        }
+
+        /// <summary>
         /// Destroys the scene's objects at the end of the next frame.
         /// </summary>
         public void Destroy() => _roots.ForEach(Object.Destroy);

@@ -17,11 +17,5 @@ namespace Tests
             Scene.Destroy();
             Player.RunFrame();
         }
-
-        protected static void RunFrames()
-        {
-            Player.RunFrame();
-            Player.RunFrame();
-        }
     }
 }

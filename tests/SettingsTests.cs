@@ -15,14 +15,14 @@ namespace Tests
         public void RowsShowTheSettingsAndAClickStoresOneAndRebuildsThem()
         {
             Scene = new Scene("localhost");
-            RunFrames();
+            Scene.RunFrames();
             Assert.That(Scene.Rows(), Is.EqualTo(StoredRows()));
             var first = Enum.GetValues<RaceHubSettingsBool>()[0];
             var stored = SettingsManager.GetBoolSetting(first);
             var clicked = Scene.Toggle(0);
 
             clicked.OnClick();
-            RunFrames();
+            Scene.RunFrames();
 
             Assert.That(SettingsManager.GetBoolSetting(first), Is.EqualTo(!stored));
             Assert.That(Scene.Toggle(0) != clicked);

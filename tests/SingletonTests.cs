@@ -14,9 +14,9 @@ namespace Tests
         public void SecondInstanceIsRemovedAndTheFirstStays()
         {
             Scene = new Scene("localhost");
-            RunFrames();
+            Scene.RunFrames();
             Scene.AddSettingsHandler(Scene.Root().transform);
-            RunFrames();
+            Scene.RunFrames();
 
             Assert.That(Object.FindObjectsOfType<GeneralSettingsHandler>(), Is.EqualTo(new[] { Scene.SettingsHandler }));
             Assert.That(GeneralSettingsHandler.Instance == Scene.SettingsHandler);
