@@ -52,9 +52,10 @@ namespace ServicesAndManagers
             private set
             {
                 _isConnectedToInternet = value;
-                // Mirrors the value into the serialized field so it is visible in the inspector;
-                // needs _instance to be set.
-                _instance.isConnected = value;
+                // Mirrors the value into the serialized field so it is visible in the inspector,
+                // once an instance has woken.
+                if (_instance != null)
+                    _instance.isConnected = value;
             }
         }
 
