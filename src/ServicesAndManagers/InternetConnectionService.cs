@@ -121,7 +121,7 @@ namespace ServicesAndManagers
                 ErrorInformer.AddMessageWithTrace("Unable to connect to internet - Didn't find IpV4 address to download site", null);
             }
 
-            var ping = new Ping();
+            using var ping = new Ping();
 
             // Now we ping the destination - get reply for the newly passed destination IP
             try
