@@ -33,7 +33,7 @@ namespace UnityEngine
     }
 
     /// <summary>
-    /// A script: the player sends it Awake, Start, Update and LateUpdate by name.
+    /// A script: the player sends it Awake, Start, Update, LateUpdate and OnDestroy by name.
     /// </summary>
     public class MonoBehaviour : Component
     {

@@ -26,7 +26,7 @@ namespace UnityEngine
             target.GetType().GetField(field, Members).SetValue(target, value);
 
         /// <summary>
-        /// One frame: Start where not yet called, Update on all, LateUpdate on all, then the pending Destroys.
+        /// One frame: Start where not yet called, Update on all, LateUpdate on all, then the pending Destroys, which send OnDestroy to the scripts that woke.
         /// </summary>
         public static void RunFrame()
         {
@@ -110,6 +110,7 @@ namespace UnityEngine
             }
             else if (obj is Component component)
             {
+                if (component is MonoBehaviour { awoken: true } behaviour) Send(behaviour, "OnDestroy");
                 component.gameObject.components.Remove(component);
                 Components.Remove(component);
             }

@@ -24,8 +24,16 @@ namespace UI.Settings
         {
             GenerateSettingsItems();
             // Subscribed after the first build, so the initial build never waits on the flag;
-            // nothing here unsubscribes.
+            // OnDestroy unsubscribes.
             SettingsManager.RaceHubSettingChangedEvent += OnSettingsChanged;
+        }
+
+        /// <summary>
+        /// Stops listening, so the static event holds no destroyed handler.
+        /// </summary>
+        private void OnDestroy()
+        {
+            SettingsManager.RaceHubSettingChangedEvent -= OnSettingsChanged;
         }
 
         /// <summary>
